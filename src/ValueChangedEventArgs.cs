@@ -1,0 +1,31 @@
+using System;
+
+/// <summary>
+/// Class for passing values to form event handlers
+/// </summary>
+public sealed class ValueChangedEventArgs : EventArgs
+{
+	private MemberDescriptor item;
+	private object value;
+
+	public ValueChangedEventArgs(MemberDescriptor control, object args)
+		: base()
+	{
+		item = control;
+		value = args;
+	}
+
+	public MemberDescriptor GetItem()
+	{
+		return item;
+	}
+
+	public object GetValue() {
+		return value;
+	}
+
+	public void SetValue(object v)
+	{
+		value = v;
+	}
+}
