@@ -4,6 +4,8 @@ using System.Reflection;
 [DefaultMember("Item")]
 public sealed partial class HashtablePropertyBag : MELSALIO.Localization.Classes.PropertyGrid.PropertyBag
 {
+	private Hashtable values;
+
 	public HashtablePropertyBag()
 	{
 		values = new Hashtable();

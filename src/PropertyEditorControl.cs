@@ -12,6 +12,7 @@ public sealed partial class PropertyEditorControl : UserControl
 	private EventHandler OP_Changed_;
 	private PageBook.Category info_;
 	private ListViewItem lvi;
+	private MELSALIO.Localization.Classes.PropertyGrid.PropertyBag areaData_;
 	
 	public PropertyEditorControl()
 	{
@@ -123,7 +124,8 @@ public sealed partial class PropertyEditorControl : UserControl
 				areaData_.PropertySectionsInfo().Add(new MemberDescriptor(j.ToString(NumberFormatInfo.InvariantInfo), info.GetName(j), typeof(string), info_.ParentPath, string.Empty, area.Values[j], typeof(MultilineStringEditor), string.Empty));
 			}
 		}
-		pGrid.SelectedObject = areaData_;
+		// SelectedObjects repopulates the grid even for the same bag; Mono's SelectedObject skips it.
+		pGrid.SelectedObjects = new object[] { areaData_ };
 	}
 	
 	public void SelectFirstEmptyItem()
