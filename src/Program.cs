@@ -956,8 +956,8 @@ public sealed class MainForm : Form, IRefreshable {
 			FillLanguageList();
 			BuildColumns();
 			FillList();
-			UpdateTitle();
 			dirty = true;
+			UpdateTitle();
 		}
 		catch {
 		}
