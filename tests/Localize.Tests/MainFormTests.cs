@@ -125,7 +125,8 @@ public class MainFormTests
 	[Fact]
 	public void AddsALanguageWithAnEmptyValueInEveryRow()
 	{
-		MainForm form = Ui.OpenMain(Ui.SampleFolder());
+		string folder = Ui.SampleFolder();
+		MainForm form = Ui.OpenMain(folder);
 		Ui.OnNextDialog(dialog =>
 		{
 			Ui.Find<TextBox>(dialog, "txtFirst").Text = "fr";
@@ -137,7 +138,7 @@ public class MainFormTests
 
 		Assert.Equal(new[] { "English", "Deutsch", "Français" }, Ui.Find<CheckedListBox>(form, "languageListBox").Items.Cast<string>());
 		Assert.Equal(new[] { "greeting", "Hello", "Hallo", "" }, Cells(Ui.Find<ListView>(form, "entryListView").Items[0]));
-		Assert.Equal("Localize - " + Path.GetFileName((string)Ui.Field(form, "dataPath")) + " *", form.Text);
+		Assert.Equal("Localize - " + Path.GetFileName(folder) + " *", form.Text);
 		Ui.Close(form);
 	}
 
