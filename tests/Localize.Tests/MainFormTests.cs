@@ -20,6 +20,16 @@ public class MainFormTests
 		return (PropertyGrid)Ui.Find<PropertyEditorControl>(form, "propertyEditor").Controls[0];
 	}
 
+	/// <summary>
+	/// Selects the first row and sets one language's value in the property grid.
+	/// </summary>
+	private static void EditFirstRow(MainForm form, string language, string value)
+	{
+		Ui.Find<ListView>(form, "entryListView").Items[0].Selected = true;
+		object bag = Grid(form).SelectedObject;
+		TypeDescriptor.GetProperties(bag)[language].SetValue(bag, value);
+	}
+
 	[Fact]
 	public void ReopensTheChosenRecentFolderAtStart()
 	{
@@ -220,9 +230,7 @@ public class MainFormTests
 	{
 		string folder = Ui.SampleFolder();
 		MainForm form = Ui.OpenMain(folder);
-		Ui.Find<ListView>(form, "entryListView").Items[0].Selected = true;
-		object bag = Grid(form).SelectedObject;
-		TypeDescriptor.GetProperties(bag)["1"].SetValue(bag, "Servus & Co");
+		EditFirstRow(form, "1", "Servus & Co");
 
 		Ui.Item(form, "saveMenuItem").PerformClick();
 
@@ -255,9 +263,7 @@ public class MainFormTests
 	{
 		string folder = Ui.SampleFolder();
 		MainForm form = Ui.OpenMain(folder);
-		Ui.Find<ListView>(form, "entryListView").Items[0].Selected = true;
-		object bag = Grid(form).SelectedObject;
-		TypeDescriptor.GetProperties(bag)["0"].SetValue(bag, "Hi");
+		EditFirstRow(form, "0", "Hi");
 
 		Ui.Answer(DialogResult.Cancel);
 		Ui.Item(form, "exitMenuItem").PerformClick();
