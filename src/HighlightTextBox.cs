@@ -54,6 +54,13 @@ public sealed class HighlightTextBox : ToolStripTextBox
         this.suggestions = value_list;
     }
     
+    // Mono's ToolStripTextBox reports a preferred width of 0 and the toolbar lays items out by
+    // their preferred size, so the box would get no room: the size the code set is the one it wants.
+    public override Size GetPreferredSize(Size constrainingSize)
+    {
+        return this.Size;
+    }
+
     /// <summary>
     /// 重写绘制事件
     /// </summary>

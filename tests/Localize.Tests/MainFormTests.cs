@@ -215,7 +215,11 @@ public class MainFormTests
 		ListView list = Ui.Find<ListView>(form, "entryListView");
 		tree.SelectedNode = tree.Nodes[1];
 		list.Items[0].Selected = true;
-		Ui.Item(form, "findTextBox").Text = "EDIT";
+		ToolStripTextBox findBox = (ToolStripTextBox)Ui.Item(form, "findTextBox");
+		// The toolbar gives the find box, and the box its text box, the width ResizeFindBox set.
+		Assert.Equal(findBox.Width, findBox.Bounds.Width);
+		Assert.Equal(findBox.Width, findBox.TextBox.Width);
+		findBox.Text = "EDIT";
 
 		Ui.Item(form, "findNextButton").PerformClick();
 		Assert.Equal("ui_1622382751title", list.SelectedItems[0].Text);
