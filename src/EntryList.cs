@@ -17,20 +17,20 @@ public sealed class EntryList : List<XmlSettingsTable>
 			doc.Load(fileName);
 			// Accepts two root forms: one holding several sections, each loaded as its own table,
 			// or one holding a single section whose file name is then taken from the file.
-			if (string.Compare(ResourceDecoder.DecodeString(1622382818), doc.FirstChild.Name, true) == 0) {
-				for (int i = 0; i < doc.FirstChild.ChildNodes.Count; i++)
+			if (string.Compare(ResourceDecoder.DecodeString(1622382818), doc.DocumentElement.Name, true) == 0) {
+				for (int i = 0; i < doc.DocumentElement.ChildNodes.Count; i++)
 				{
 					XmlSettingsTable info = new XmlSettingsTable();
-					if (info.LoadSection(doc.FirstChild.ChildNodes[i]))
+					if (info.LoadSection(doc.DocumentElement.ChildNodes[i]))
 					{
 						Add(info);
 						value = true;
 					}
 				}
 			}
-			else if (string.Compare(ResourceDecoder.DecodeString(1622382834), doc.FirstChild.Name, true) == 0) {
+			else if (string.Compare(ResourceDecoder.DecodeString(1622382834), doc.DocumentElement.Name, true) == 0) {
 				XmlSettingsTable info = new XmlSettingsTable();
-				if (info.LoadSection(doc.FirstChild))
+				if (info.LoadSection(doc.DocumentElement))
 				{
 					info.fileName = System.IO.Path.GetFileName(fileName);
 					Add(info);

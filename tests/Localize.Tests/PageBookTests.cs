@@ -26,8 +26,10 @@ public class PageBookTests
 		string folder = Ui.NewFolder();
 		Ui.WriteLanguage(folder, "a.tlk", "English", "greeting", "Hello", "Farewell", "Bye");
 		Ui.WriteLanguage(folder, "b.tlk", "Deutsch", "GREETING", "Hallo");
+		string declaration = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n";
+		File.WriteAllText(Path.Combine(folder, "b.tlk"), declaration + File.ReadAllText(Path.Combine(folder, "b.tlk")));
 		string several = ResourceDecoder.DecodeString(1622382818);
-		File.WriteAllText(Path.Combine(folder, "c.tlk"), "<" + several + "><s name=\"Français\"><e key=\"farewell\">Salut</e></s><s/></" + several + ">");
+		File.WriteAllText(Path.Combine(folder, "c.tlk"), declaration + "<" + several + "><s name=\"Français\"><e key=\"farewell\">Salut</e></s><s/></" + several + ">");
 		File.WriteAllText(Path.Combine(folder, "d.tlk"), "not xml");
 		File.WriteAllText(Path.Combine(folder, "e.tlk"), "<other name=\"Other\"/>");
 
