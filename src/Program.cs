@@ -1335,8 +1335,8 @@ public sealed class MainForm : Form, IRefreshable {
 
 	/// <summary>
 	/// Loads only the *.tlk files directly in the folder. It returns false when there are none or
-	/// none can be loaded. dataPath and dirty change only after a successful load, so a failed open
-	/// keeps the current folder.
+	/// none can be loaded. The data, dataPath and dirty change only after a successful load, so a
+	/// failed open keeps the current folder.
 	/// </summary>
 	bool LoadFolder(string path) {
 		string[] sIndices = System.IO.Directory.GetFiles(path, "*.tlk");
@@ -1347,12 +1347,14 @@ public sealed class MainForm : Form, IRefreshable {
 		List<string> oIndices = new List<string>();
 		oIndices.AddRange(sIndices);
 
-		pageBook.LoadFromFiles(oIndices);
+		PageBook oBook = new PageBook();
+		oBook.LoadFromFiles(oIndices);
 
-		if(pageBook.GetCount() < 1) {
+		if(oBook.GetCount() < 1) {
 			return false;
 		}
 
+		pageBook = oBook;
 		dataPath = path;
 		dirty = false;
 

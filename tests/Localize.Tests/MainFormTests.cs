@@ -58,6 +58,17 @@ public class MainFormTests
 		TreeView tree = Ui.Find<TreeView>(form, "categoryTreeView");
 		Assert.Equal(new[] { "greeting", "ui" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
 		Assert.Equal(folder, AppSettings.GetInstance().GetRecentFiles()[0]);
+
+		// A folder whose files cannot be read is refused, and the open one stays as it was.
+		string unreadable = Ui.NewFolder();
+		File.WriteAllText(Path.Combine(unreadable, "x.tlk"), "not xml");
+		((FolderBrowserDialog)Ui.Field(form, "folderBrowserDialog")).SelectedPath = unreadable;
+		Ui.OnNextDialog(dialog => { Ui.Answer(DialogResult.OK); dialog.AcceptButton.PerformClick(); });
+		Ui.Item(form, "openMenuItem").PerformClick();
+
+		tree.SelectedNode = tree.Nodes[1];
+		Assert.Equal(new[] { "ui_1622382751menu_1622382751open", "Open", "Öffnen" }, Cells(Ui.Find<ListView>(form, "entryListView").Items[0]));
+		Assert.Equal("Localize - " + Path.GetFileName(folder), form.Text);
 		Ui.Close(form);
 	}
 
