@@ -86,10 +86,10 @@ public sealed class FileOperations
         }
 
         // 调用框架实现的winapi
-        ShellInterop.SHFileOperation(ref fileOpt);
+        int result = ShellInterop.SHFileOperation(ref fileOpt);
 
         // 返回是否成功
-        return !fileOpt.AnyOperationsAborted;
+        return result == 0 && !fileOpt.AnyOperationsAborted;
     }
 
     /// <summary>
@@ -148,10 +148,10 @@ public sealed class FileOperations
         fileOpt.DestinationPaths = dir + '\0' + '\0';
 
         // 调用框架实现的winapi
-        ShellInterop.SHFileOperation(ref fileOpt);
+        int result = ShellInterop.SHFileOperation(ref fileOpt);
 
         // 返回是否成功
-        return !fileOpt.AnyOperationsAborted;
+        return result == 0 && !fileOpt.AnyOperationsAborted;
     }
 
     /// <summary>
@@ -210,10 +210,10 @@ public sealed class FileOperations
         fileOpt.DestinationPaths = dir + '\0' + '\0';
 
         // 调用框架实现的winapi
-        ShellInterop.SHFileOperation(ref fileOpt);
+        int result = ShellInterop.SHFileOperation(ref fileOpt);
 
         // 返回是否成功
-        return !fileOpt.AnyOperationsAborted;
+        return result == 0 && !fileOpt.AnyOperationsAborted;
     }
 
     /// <summary>
@@ -223,9 +223,8 @@ public sealed class FileOperations
     /// <returns>操作是否成功</returns>
     public static bool DeleteItem(string path)
     {
-        // Any exception from building the structure or from the call gives false. The result of
-        // ShellExecuteEx is not checked, so a shell failure that throws nothing still returns
-        // true.
+        // Any exception from building the structure or from the call gives false, and so does a
+        // shell failure that throws nothing.
         try
         {
             // 外壳执行结构体
@@ -247,10 +246,10 @@ public sealed class FileOperations
             exPOpt.Mask = 12u;
 
             // 调用框架实现的winapi
-            ShellInterop.ShellExecuteEx(ref exPOpt);
+            int result = ShellInterop.ShellExecuteEx(ref exPOpt);
 
-            // 返回成功状态
-            return true;
+            // 返回是否成功
+            return result != 0;
         }
         catch
         {
@@ -269,7 +268,7 @@ public sealed class FileOperations
     public static bool DeleteItemQuietly(string path)
     {
         // This is the same pattern as the method above, but with a different verb and a show
-        // command in place of the mask. Only exceptions count as failure here too.
+        // command in place of the mask.
         try
         {
             // 外壳执行结构体
@@ -288,10 +287,10 @@ public sealed class FileOperations
             exPOpt.File = path; exPOpt.ShowCommand = 0x1u;
 
             // 调用框架实现的winapi
-            ShellInterop.ShellExecuteEx(ref exPOpt);
+            int result = ShellInterop.ShellExecuteEx(ref exPOpt);
 
-            // 返回成功状态
-            return true;
+            // 返回是否成功
+            return result != 0;
         }
         catch
         {
