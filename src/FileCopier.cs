@@ -23,13 +23,13 @@ public sealed class FileCopier
 
 		    
 	/// <summary>
-	/// Returns nothing, so each progress call carries no continue or cancel result back to the
-	/// copy.
+	/// Returns 0 (continue) to the copy after each chunk, so the copy is never stopped from here.
 	/// </summary>
-	void HandleProgress(long totalFileSize, long totalBytesTransferred, long streamSize, long streamBytesTransferred, uint streamNumber, uint callbackReason, IntPtr sourceFile, IntPtr destinationFile, IntPtr data)
+	uint HandleProgress(long totalFileSize, long totalBytesTransferred, long streamSize, long streamBytesTransferred, uint streamNumber, uint callbackReason, IntPtr sourceFile, IntPtr destinationFile, IntPtr data)
 	{
 		bytesTransferred = totalBytesTransferred;
 		totalSize = totalFileSize;
+		return 0;
 	}
 		    
 	/// <summary>Copy a file, using the Win32 API CopyFileEx function.</summary>
@@ -55,9 +55,9 @@ public sealed class FileCopier
 	/// From http://www.pinvoke.net/default.aspx/kernel32.CopyFileEx </summary>
 	protected sealed class NativeMethods
 	{
-		public delegate void CopyProgressRoutine(long totalFileSize, long totalBytesTransferred, long streamSize, long streamBytesTransferred, uint streamNumber, uint callbackReason, IntPtr sourceFile, IntPtr destinationFile, IntPtr data);
+		public delegate uint CopyProgressRoutine(long totalFileSize, long totalBytesTransferred, long streamSize, long streamBytesTransferred, uint streamNumber, uint callbackReason, IntPtr sourceFile, IntPtr destinationFile, IntPtr data);
 			
-		[DllImport("kernel32.dll", EntryPoint = "CopyFileEx")]
+		[DllImport("kernel32.dll", EntryPoint = "CopyFileEx", CharSet = CharSet.Unicode)]
 		public static extern bool CopyFileEx(string source, string destination, NativeMethods.CopyProgressRoutine progressRoutine, IntPtr data, [In] ref bool cancel, uint flags);
 
 		public NativeMethods()

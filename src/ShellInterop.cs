@@ -37,7 +37,7 @@ public sealed class ShellInterop
 		public uint Attributes;
 
 		// Display name for the file
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst=256)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst=260)]
 		public string DisplayName;
 
 		// Type name of the file
@@ -78,7 +78,7 @@ public sealed class ShellInterop
 	#region Nested type: FileOperation
 
 	// SHFILEOPSTRUCT's Operations
-	[StructLayout(LayoutKind.Sequential, Pack=1, CharSet=CharSet.Auto)]
+	[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Auto)]
 	public struct FileOperation
 	{
 		public IntPtr OwnerWindow;
