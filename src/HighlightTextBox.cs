@@ -61,6 +61,17 @@ public sealed class HighlightTextBox : ToolStripTextBox
         return this.Size;
     }
 
+    // The cached border pen goes with the control.
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && this.borderPen != null)
+        {
+            this.borderPen.Dispose();
+            this.borderPen = null;
+        }
+        base.Dispose(disposing);
+    }
+
     /// <summary>
     /// 重写绘制事件
     /// </summary>

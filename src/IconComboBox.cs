@@ -22,7 +22,10 @@ public sealed class IconComboBox : ComboBox
 		{
 			if (Text != null)
 			{
-				e.Graphics.DrawString(Text, e.Font, new SolidBrush(e.ForeColor), e.Bounds, format);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(Text, e.Font, brush, e.Bounds, format);
+				}
 			}
 			return;
 		}
@@ -43,11 +46,17 @@ public sealed class IconComboBox : ComboBox
 				// move the text 16 pixels and shrink it by 16.
 				rt.X = rt.X + images.ImageSize.Width;
 				rt.Width = rt.Width - images.ImageSize.Width;
-				e.Graphics.DrawString(text, e.Font, new SolidBrush(e.ForeColor), rt, format);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(text, e.Font, brush, rt, format);
+				}
 			}
 			else
 			{
-				e.Graphics.DrawString(text, e.Font, new SolidBrush(e.ForeColor), e.Bounds, format);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(text, e.Font, brush, e.Bounds, format);
+				}
 				// Returns before the base call, so subscribers to DrawItem only see items drawn
 				// with an image.
 				return;

@@ -404,16 +404,15 @@ public sealed partial class PageBook
 	private Category FindCategory(string key)
 	{
 		string[] names;
-		CategoryList list;
+		CategoryList list, searched;
 		int i, j;
 		
 		try {
 			names = key.Split(new char[] { '-' });
 			list = categories;
-			// If no child matches at some level, the loop keeps searching the same list with the
-			// next name, so a partial path can still match deeper names there.
 			for (i = 0; i < names.Length; i++)
 			{
+				searched = list;
 				for (j = 0; j < list.Count; j++)
 				{
 					if (string.Compare(names[i], list[j].Name, true) == 0)
@@ -424,6 +423,10 @@ public sealed partial class PageBook
 						list = list[j].Children;
 						break;
 					}
+				}
+				// No name at this level matched, so the path is missing.
+				if (list == searched) {
+					return null;
 				}
 			}
 		}

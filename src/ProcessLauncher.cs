@@ -142,6 +142,9 @@ public sealed class ProcessLauncher
 
             // 开始拉起
             clsProcess.Start();
+
+            // The started program runs on; only this object's handle is released.
+            clsProcess.Dispose();
         }
         catch
         {

@@ -31,8 +31,8 @@ public sealed class Translator
 	}
 	
 	/// <summary>
-	/// The current language is cleared first, so an unknown code leaves untranslated text showing,
-	/// and listeners are notified only on a match.
+	/// The current language is cleared first, so an unknown code leaves untranslated text showing;
+	/// listeners are notified either way.
 	/// </summary>
 	public void SetLanguage(string code)
 	{
@@ -40,6 +40,7 @@ public sealed class Translator
 		config = null;
 		if (code == null || code.Length < 1)
 		{
+			NotifyListeners();
 			return;
 		}
 		for (int i = 0; i < entries.Count; i++)
@@ -52,6 +53,7 @@ public sealed class Translator
 				return;
 			}
 		}
+		NotifyListeners();
 	}
 	
 	public List<IRefreshable> GetListeners()
