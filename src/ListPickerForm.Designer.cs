@@ -9,7 +9,7 @@ public sealed partial class ListPickerForm
 	/// <summary>
 	/// True when there is a recent folder to offer.
 	/// </summary>
-	public bool ok()
+	public bool HasRecentFolders()
 	{
 		return lstIcons.Items.Count > 0;
 	}
@@ -17,7 +17,7 @@ public sealed partial class ListPickerForm
 	/// <summary>
 	/// The chosen folder.
 	/// </summary>
-	public string oj()
+	public string GetSelectedFolder()
 	{
 		return selectedText;
 	}

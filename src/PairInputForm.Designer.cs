@@ -7,7 +7,7 @@ public sealed partial class PairInputForm
 	/// <summary>
 	/// The language's file name, after OK.
 	/// </summary>
-	public string bn()
+	public string GetFileName()
 	{
 		return firstValue;
 	}
@@ -15,7 +15,7 @@ public sealed partial class PairInputForm
 	/// <summary>
 	/// The language's name, after OK.
 	/// </summary>
-	public string bo()
+	public string GetLanguageName()
 	{
 		return secondValue;
 	}

@@ -8,7 +8,7 @@ public sealed partial class ProfileEditForm
 	/// <summary>
 	/// Sets the parent path shown in the first box.
 	/// </summary>
-	public void cv(string v)
+	public void SetParentPath(string v)
 	{
 		currentText = v;
 	}
@@ -16,7 +16,7 @@ public sealed partial class ProfileEditForm
 	/// <summary>
 	/// Sets whether the first mode, an item that holds a value for each language, is chosen.
 	/// </summary>
-	public void cv(bool v)
+	public void SetHasValues(bool v)
 	{
 		firstModeSelected = v;
 	}
@@ -24,7 +24,7 @@ public sealed partial class ProfileEditForm
 	/// <summary>
 	/// The parent path, after OK.
 	/// </summary>
-	public string om()
+	public string GetParentPath()
 	{
 		return currentText;
 	}
@@ -32,7 +32,7 @@ public sealed partial class ProfileEditForm
 	/// <summary>
 	/// The new item's name, after OK.
 	/// </summary>
-	public string cw()
+	public string GetItemName()
 	{
 		return currentValue;
 	}
@@ -40,7 +40,7 @@ public sealed partial class ProfileEditForm
 	/// <summary>
 	/// Whether the first mode was chosen, after OK.
 	/// </summary>
-	public bool oo()
+	public bool GetHasValues()
 	{
 		return firstModeSelected;
 	}

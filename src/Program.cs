@@ -722,13 +722,13 @@ public sealed class MainForm : Form, IRefreshable {
 	protected override void OnShown(EventArgs e) {
 		base.OnShown(e);
 
-		ListPickerForm oSetupDialog = new ListPickerForm();
-		// The setup dialog opens only when the picker reports that it should. A folder goes into
+		ListPickerForm oRecentDialog = new ListPickerForm();
+		// The recent folders dialog opens only when it has a folder to offer. A folder goes into
 		// the recent list only after it loads successfully.
-		if(oSetupDialog.ok()) {
-			if(oSetupDialog.ShowDialog() == DialogResult.OK) {
-				if(LoadFolder(oSetupDialog.oj())) {
-					AppSettings.GetInstance().AddRecentFile(oSetupDialog.oj());
+		if(oRecentDialog.HasRecentFolders()) {
+			if(oRecentDialog.ShowDialog() == DialogResult.OK) {
+				if(LoadFolder(oRecentDialog.GetSelectedFolder())) {
+					AppSettings.GetInstance().AddRecentFile(oRecentDialog.GetSelectedFolder());
 					FillRecentMenu();
 				}
 			}
@@ -865,14 +865,14 @@ public sealed class MainForm : Form, IRefreshable {
 	/// <param name="e">A EventArgs that contains the event data.</param>
 	void AddItemClicked(object oSender, EventArgs e) {
 		try {
-			string sParentName = string.Empty;
-			bool bIndex = true;
-			if(!AskCategoryName(ref sParentName, ref bIndex)) {
+			string sKey = string.Empty;
+			bool bHasValues = true;
+			if(!AskCategoryName(ref sKey, ref bHasValues)) {
 				return;
 			}
 
 			PageBook.Category oItem = null;
-			int iAdded = pageBook.AddCategory(sParentName, bIndex, out oItem);
+			int iAdded = pageBook.AddCategory(sKey, bHasValues, out oItem);
 			// A result of 2 means the category already exists. A null item with any other result
 			// means it could not be created.
 			if(2 == iAdded) {
@@ -936,7 +936,7 @@ public sealed class MainForm : Form, IRefreshable {
 
 			// The name from the dialog is always given a trailing underscore before it is passed
 			// to AddEntry.
-			int n = pageBook.AddEntry(oNewItemForm.bn() + "_", oNewItemForm.bo());
+			int n = pageBook.AddEntry(oNewItemForm.GetFileName() + "_", oNewItemForm.GetLanguageName());
 			// A result of 2 means the file exists under a different language index. Any other
 			// positive result is a plain duplicate. Only 0 continues.
 			if(n == 2) {
@@ -1722,7 +1722,7 @@ public sealed class MainForm : Form, IRefreshable {
 		contextRemoveItemMenuItem.Visible = AppSettings.GetInstance().GetShowHidden();
 	}
 
-	bool AskCategoryName(ref string sParentName, ref bool bIndex) {
+	bool AskCategoryName(ref string sKey, ref bool bHasValues) {
 		try {
 			ProfileEditForm oForm = new ProfileEditForm();
 			if(categoryTreeView.SelectedNode != null) {
@@ -1733,32 +1733,32 @@ public sealed class MainForm : Form, IRefreshable {
 					// values suggests its whole path.
 					int iIndex = oParentItem.ParentPath.LastIndexOf("-");
 					if(iIndex >= 0) {
-						oForm.cv(oParentItem.ParentPath.Substring(0, iIndex));
+						oForm.SetParentPath(oParentItem.ParentPath.Substring(0, iIndex));
 					}
 				}
 				else {
-					oForm.cv(oParentItem.ParentPath);
+					oForm.SetParentPath(oParentItem.ParentPath);
 				}
 			}
-			oForm.cv(bIndex);
+			oForm.SetHasValues(bHasValues);
 
 			if(oForm.ShowDialog() != DialogResult.OK) {
 				return false;
 			}
 
-			if(oForm.cw().Length < 1) {
+			if(oForm.GetItemName().Length < 1) {
 				return false;
 			}
 
-			bIndex = oForm.oo();
+			bHasValues = oForm.GetHasValues();
 
-			if(oForm.om().Length > 0) {
+			if(oForm.GetParentPath().Length > 0) {
 				// The parent and the new name are joined with '-', which is the same separator
 				// FindTreeNode splits on.
-				sParentName = oForm.om() + "-" + oForm.cw();
+				sKey = oForm.GetParentPath() + "-" + oForm.GetItemName();
 			}
 			else {
-				sParentName = oForm.cw();
+				sKey = oForm.GetItemName();
 			}
 
 			return true;

@@ -11,8 +11,8 @@ public class DialogTests
 	public void SubItemDialogHandsBackParentNameAndModeOnEnter()
 	{
 		ProfileEditForm form = new ProfileEditForm();
-		form.cv("ui-menu");
-		form.cv(false);
+		form.SetParentPath("ui-menu");
+		form.SetHasValues(false);
 		int mode = -1;
 		Ui.OnNextDialog(dialog =>
 		{
@@ -24,9 +24,9 @@ public class DialogTests
 
 		Assert.Equal(DialogResult.OK, form.ShowDialog());
 		Assert.Equal(1, mode);
-		Assert.Equal("ui-menu", form.om());
-		Assert.Equal("save", form.cw());
-		Assert.False(form.oo());
+		Assert.Equal("ui-menu", form.GetParentPath());
+		Assert.Equal("save", form.GetItemName());
+		Assert.False(form.GetHasValues());
 	}
 
 	[Fact]
@@ -70,12 +70,12 @@ public class DialogTests
 	{
 		AppSettings.GetInstance().GetRecentFiles().Clear();
 		AppSettings.GetInstance().AddRecentFile("/nowhere/at/all");
-		Assert.False(new ListPickerForm().ok());
+		Assert.False(new ListPickerForm().HasRecentFolders());
 
 		string folder = Ui.SampleFolder();
 		AppSettings.GetInstance().AddRecentFile(folder);
 		ListPickerForm picker = new ListPickerForm();
-		Assert.True(picker.ok());
+		Assert.True(picker.HasRecentFolders());
 		bool openWithoutSelection = false;
 		Ui.OnNextDialog(dialog =>
 		{
@@ -88,6 +88,6 @@ public class DialogTests
 
 		Assert.Equal(DialogResult.OK, picker.ShowDialog());
 		Assert.True(openWithoutSelection);
-		Assert.Equal(folder, picker.oj());
+		Assert.Equal(folder, picker.GetSelectedFolder());
 	}
 }
