@@ -7,14 +7,14 @@ public sealed partial class PageBook
 	{
 		/// <summary>
 		/// One line per category that holds values, this one and every one beneath it, in the
-		/// entry form that XmlSettingsTable.LoadSection reads: the path as key, the value at index.
+		/// entry form that XmlSettingsTable.LoadSection reads: the key, the value at index.
 		/// </summary>
 		public string GetText(int index, string tag)
 		{
 			StringBuilder text = new StringBuilder();
 			if (Values.Count > index)
 			{
-				text.Append("<" + tag + " key=\"" + SecurityElement.Escape(ParentPath) + "\">" + SecurityElement.Escape(Values[index]) + "</" + tag + ">\n");
+				text.Append("<" + tag + " key=\"" + SecurityElement.Escape(Key) + "\">" + SecurityElement.Escape(Values[index]) + "</" + tag + ">\n");
 			}
 			foreach (Category child in Children)
 			{
@@ -27,11 +27,11 @@ public sealed partial class PageBook
 	public sealed partial class CategoryList
 	{
 		/// <summary>
-		/// The index of the category whose path equals the key, without regard to case; -1 when none.
+		/// The index of the category with this key, without regard to case; -1 when none.
 		/// </summary>
-		public int IndexOfName(string key)
+		public int IndexOfKey(string key)
 		{
-			return FindIndex(delegate(Category c) { return string.Compare(c.ParentPath, key, true) == 0; });
+			return FindIndex(delegate(Category c) { return string.Compare(c.Key, key, true) == 0; });
 		}
 
 		/// <summary>

@@ -215,7 +215,7 @@ public sealed partial class PageBook
 			lastDashIndex = key.LastIndexOf('-');
 			if (lastDashIndex < 0)
 			{
-				index = categories.IndexOfName(key);
+				index = categories.IndexOfKey(key);
 				if (index >= 0)
 				{
 					categories.RemoveAt(index);
@@ -227,7 +227,7 @@ public sealed partial class PageBook
 				parent = FindCategory(parentKey);
 				if (parent != null)
 				{
-					index = parent.Children.IndexOfName(key);
+					index = parent.Children.IndexOfKey(key);
 					if (index >= 0)
 					{
 						parent.Children.RemoveAt(index);
@@ -442,12 +442,12 @@ public sealed partial class PageBook
 	public sealed partial class Category
 	{
 		public string Name = string.Empty;
-		public string ParentPath = string.Empty;
+		public string Key = string.Empty;
 		public List<string> Values = new List<string>();
 		public CategoryList Children = new CategoryList();
-		public Category(string parentPath, string name)
+		public Category(string key, string name)
 		{
-			this.ParentPath = parentPath;
+			this.Key = key;
 			Name = name;
 		}
 	}

@@ -1555,7 +1555,7 @@ public sealed class MainForm : Form, IRefreshable {
 		try {
 			PageBook.Category oItem = (PageBook.Category)node.Tag;
 			if(oItem.Values.Count > 0) {
-				System.Windows.Forms.ListViewItem oListViewItem = new System.Windows.Forms.ListViewItem(oItem.ParentPath, 2);
+				System.Windows.Forms.ListViewItem oListViewItem = new System.Windows.Forms.ListViewItem(oItem.Key, 2);
 
 				for(int i = 0; i < oItem.Values.Count; i++) {
 					oListViewItem.SubItems.Add(oItem.Values[i]);
@@ -1731,13 +1731,13 @@ public sealed class MainForm : Form, IRefreshable {
 					// For a category that holds values, the suggested parent drops the last '-'
 					// segment. For example, "ui-menu-open" becomes "ui-menu". A category without
 					// values suggests its whole path.
-					int iIndex = oParentItem.ParentPath.LastIndexOf("-");
+					int iIndex = oParentItem.Key.LastIndexOf("-");
 					if(iIndex >= 0) {
-						oForm.SetParentPath(oParentItem.ParentPath.Substring(0, iIndex));
+						oForm.SetParentPath(oParentItem.Key.Substring(0, iIndex));
 					}
 				}
 				else {
-					oForm.SetParentPath(oParentItem.ParentPath);
+					oForm.SetParentPath(oParentItem.Key);
 				}
 			}
 			oForm.SetHasValues(bHasValues);
@@ -1789,13 +1789,13 @@ public sealed class MainForm : Form, IRefreshable {
 				sSubText = r.Translate(":RemoveConfirm|:Confirm", "You are about to remove [{NAME}] from the data.\nThis action cannot be undone.\nAre you sure you want to remove it?");
 			}
 
-			sSubText = sSubText.Replace("{NAME}", oItem.ParentPath);
+			sSubText = sSubText.Replace("{NAME}", oItem.Key);
 
 			if(MessageBox.Show(sSubText, sTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes) {
 				return;
 			}
 
-			pageBook.RemoveCategory(oItem.ParentPath);
+			pageBook.RemoveCategory(oItem.Key);
 
 			// When removing from the tree, the parent node becomes the selection. When removing
 			// from the list, the list is rebuilt so the row and any child rows disappear.
@@ -1830,7 +1830,7 @@ public sealed class MainForm : Form, IRefreshable {
 
 			// Walks the tree one '-' segment at a time and compares node text without regard to
 			// case. It returns null when the last segment is never matched.
-			string[] sIndices = item.ParentPath.Split('-');
+			string[] sIndices = item.Key.Split('-');
 
 			for(int i = 0; i < sIndices.Length; ++i) {
 				for(int j = 0; j < oTreeNodes.Count; ++j) {

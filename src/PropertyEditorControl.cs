@@ -121,7 +121,7 @@ public sealed partial class PropertyEditorControl : UserControl
 			for (int i = 0; i < index.Count; i++)
 			{
 				int j = index[i];
-				areaData_.PropertySectionsInfo().Add(new MemberDescriptor(j.ToString(NumberFormatInfo.InvariantInfo), info.GetName(j), typeof(string), info_.ParentPath, string.Empty, area.Values[j], typeof(MultilineStringEditor), string.Empty));
+				areaData_.PropertySectionsInfo().Add(new MemberDescriptor(j.ToString(NumberFormatInfo.InvariantInfo), info.GetName(j), typeof(string), info_.Key, string.Empty, area.Values[j], typeof(MultilineStringEditor), string.Empty));
 			}
 		}
 		// SelectedObjects repopulates the grid even for the same bag; Mono's SelectedObject skips it.

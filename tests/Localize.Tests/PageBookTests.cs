@@ -17,7 +17,7 @@ public class PageBookTests
 
 	private static PageBook.Category Category(PageBook book, string path)
 	{
-		return book.GetCategories().Single(c => string.Equals(c.ParentPath, path, System.StringComparison.OrdinalIgnoreCase));
+		return book.GetCategories().Single(c => string.Equals(c.Key, path, System.StringComparison.OrdinalIgnoreCase));
 	}
 
 	[Fact]
