@@ -1339,16 +1339,16 @@ public sealed class MainForm : Form, IRefreshable {
 	/// failed open keeps the current folder.
 	/// </summary>
 	bool LoadFolder(string path) {
-		string[] sIndices = System.IO.Directory.GetFiles(path, "*.tlk");
-		if(null == sIndices || sIndices.Length < 1) {
+		string[] sFiles = System.IO.Directory.GetFiles(path, "*.tlk");
+		if(null == sFiles || sFiles.Length < 1) {
 			return false;
 		}
 
-		List<string> oIndices = new List<string>();
-		oIndices.AddRange(sIndices);
+		List<string> oFiles = new List<string>();
+		oFiles.AddRange(sFiles);
 
 		PageBook oBook = new PageBook();
-		oBook.LoadFromFiles(oIndices);
+		oBook.LoadFromFiles(oFiles);
 
 		if(oBook.GetCount() < 1) {
 			return false;
@@ -1702,15 +1702,15 @@ public sealed class MainForm : Form, IRefreshable {
 			oListViewItem = null;
 		}
 
-		List<int> oShownLanguageIndice = new List<int>();
+		List<int> oShownLanguageIndices = new List<int>();
 
 		for(int i = 0; i < languageListBox.Items.Count; ++i) {
 			if(languageListBox.GetItemChecked(i)) {
-				oShownLanguageIndice.Add(i);
+				oShownLanguageIndices.Add(i);
 			}
 		}
 
-		propertyEditor.ShowProperties(pageBook, oItem, oListViewItem, oShownLanguageIndice);
+		propertyEditor.ShowProperties(pageBook, oItem, oListViewItem, oShownLanguageIndices);
 	}
 
 	void UpdateEditVisibility() {
@@ -1830,12 +1830,12 @@ public sealed class MainForm : Form, IRefreshable {
 
 			// Walks the tree one '-' segment at a time and compares node text without regard to
 			// case. It returns null when the last segment is never matched.
-			string[] sIndices = item.Key.Split('-');
+			string[] sParts = item.Key.Split('-');
 
-			for(int i = 0; i < sIndices.Length; ++i) {
+			for(int i = 0; i < sParts.Length; ++i) {
 				for(int j = 0; j < oTreeNodes.Count; ++j) {
-					if(0 == string.Compare(sIndices[i], oTreeNodes[j].Text, true)) {
-						if(i == sIndices.Length - 1) {
+					if(0 == string.Compare(sParts[i], oTreeNodes[j].Text, true)) {
+						if(i == sParts.Length - 1) {
 							return oTreeNodes[j];
 						}
 
