@@ -9,28 +9,28 @@ public sealed partial class PropertyEditorControl : UserControl
 {
 	private System.ComponentModel.IContainer components;
 	private PropertyGrid pGrid;
-	private EventHandler OP_Changed_;
-	private PageBook.Category info_;
-	private ListViewItem lvi;
-	private MELSALIO.Localization.Classes.PropertyGrid.PropertyBag areaData_;
+	private EventHandler valueChanged;
+	private PageBook.Category category;
+	private ListViewItem listItem;
+	private MELSALIO.Localization.Classes.PropertyGrid.PropertyBag propertyBag;
 	
 	public PropertyEditorControl()
 	{
-		areaData_ = new MELSALIO.Localization.Classes.PropertyGrid.PropertyBag();
+		propertyBag = new MELSALIO.Localization.Classes.PropertyGrid.PropertyBag();
 		InitializeComponent();
-		areaData_.AddGetValueHandler(new PropertyBagHandler(AreaGridGetValue));
-		areaData_.AddSetValueHandler(new PropertyBagHandler(AreaToGridSetValue));
-		pGrid.SelectedObject = areaData_;
+		propertyBag.AddGetValueHandler(new PropertyBagHandler(GridGetValue));
+		propertyBag.AddSetValueHandler(new PropertyBagHandler(GridSetValue));
+		pGrid.SelectedObject = propertyBag;
 		pGrid.PropertySort = PropertySort.Categorized;
 	}
 	
-	protected override void Dispose(bool flag)
+	protected override void Dispose(bool disposing)
 	{
-		if (flag && components != null)
+		if (disposing && components != null)
 		{
 			components.Dispose();
 		}
-		base.Dispose(flag);
+		base.Dispose(disposing);
 	}
 	
 	private void InitializeComponent()
@@ -54,38 +54,38 @@ public sealed partial class PropertyEditorControl : UserControl
 	}
 	
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	public void AddValueChangedHandler(EventHandler tArea)
+	public void AddValueChangedHandler(EventHandler handler)
 	{
-		OP_Changed_ += tArea;
+		valueChanged += handler;
 	}
 	
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	public void RemoveValueChangedHandler(EventHandler tArea)
+	public void RemoveValueChangedHandler(EventHandler handler)
 	{
-		OP_Changed_ -= tArea;
+		valueChanged -= handler;
 	}
 	
-	private void AreaGridGetValue(object sender, ValueChangedEventArgs e)
+	private void GridGetValue(object sender, ValueChangedEventArgs e)
 	{
-		int value;
+		int index;
 		// Grid properties are named by entry index, so the name is parsed back to an index into
 		// the category values.
-		if (info_ == null)
+		if (category == null)
 		{
 			return;
 		}
 		try
 		{
-			value = -1;
-			if (int.TryParse(e.GetItem().Name(), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out value) && value >= 0 && value < info_.Values.Count)
+			index = -1;
+			if (int.TryParse(e.GetItem().Name(), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out index) && index >= 0 && index < category.Values.Count)
 			{
-				e.SetValue(info_.Values[value]);
+				e.SetValue(category.Values[index]);
 			}
 		}
 		catch {}
 	}
 	
-	private void AreaToGridSetValue(object sender, ValueChangedEventArgs e)
+	private void GridSetValue(object sender, ValueChangedEventArgs e)
 	{
 		int index;
 		
@@ -94,13 +94,13 @@ public sealed partial class PropertyEditorControl : UserControl
 			index = -1;
 			// Also checks the index against the value count, so an out-of-range name is ignored
 			// instead of throwing.
-			if (int.TryParse(e.GetItem().Name(), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out index) && index >= 0 && index < info_.Values.Count)
+			if (int.TryParse(e.GetItem().Name(), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out index) && index >= 0 && index < category.Values.Count)
 			{
-				info_.Values[index] = e.GetValue().ToString();
-				if (OP_Changed_ != null)
+				category.Values[index] = e.GetValue().ToString();
+				if (valueChanged != null)
 				{
 					// The list item shown is passed as sender so handlers know which row changed.
-					OP_Changed_(lvi, null);
+					valueChanged(listItem, null);
 				}
 			}
 		}
@@ -108,49 +108,49 @@ public sealed partial class PropertyEditorControl : UserControl
 	}
 	
 	/// <summary>
-	/// index lists the entries to display; each one becomes a string property named by its index
-	/// and grouped under the category path.
+	/// entries lists the entries to display; each one becomes a string property named by its index,
+	/// grouped under the entry's name and described by the category key.
 	/// </summary>
-	public void ShowProperties(PageBook info, PageBook.Category area, ListViewItem key_, List<int> index)
+	public void ShowProperties(PageBook book, PageBook.Category item, ListViewItem row, List<int> entries)
 	{
-		info_ = area;
-		lvi = key_;
-		areaData_.PropertySectionsInfo().Clear();
-		if (info_ != null && index.Count > 0)
+		category = item;
+		listItem = row;
+		propertyBag.PropertySectionsInfo().Clear();
+		if (category != null && entries.Count > 0)
 		{
-			for (int i = 0; i < index.Count; i++)
+			for (int i = 0; i < entries.Count; i++)
 			{
-				int j = index[i];
-				areaData_.PropertySectionsInfo().Add(new MemberDescriptor(j.ToString(NumberFormatInfo.InvariantInfo), info.GetName(j), typeof(string), info_.Key, string.Empty, area.Values[j], typeof(MultilineStringEditor), string.Empty));
+				int j = entries[i];
+				propertyBag.PropertySectionsInfo().Add(new MemberDescriptor(j.ToString(NumberFormatInfo.InvariantInfo), book.GetName(j), typeof(string), category.Key, string.Empty, item.Values[j], typeof(MultilineStringEditor), string.Empty));
 			}
 		}
 		// SelectedObjects repopulates the grid even for the same bag; Mono's SelectedObject skips it.
-		pGrid.SelectedObjects = new object[] { areaData_ };
+		pGrid.SelectedObjects = new object[] { propertyBag };
 	}
 	
 	public void SelectFirstEmptyItem()
 	{
-		GridItem selectobj;
+		GridItem group;
 		int i;
 		
 		try
 		{
-			selectobj = pGrid.SelectedGridItem;
-			if (selectobj == null)
+			group = pGrid.SelectedGridItem;
+			if (group == null)
 			{
 				return;
 			}
 			// Climbs from a selected property to its group so the search covers the whole group's
 			// items.
-			while (selectobj.Parent != null && selectobj.GridItemType == GridItemType.Property)
+			while (group.Parent != null && group.GridItemType == GridItemType.Property)
 			{
-				selectobj = selectobj.Parent;
+				group = group.Parent;
 			}
-			for (i = 0;i < selectobj.GridItems.Count;i++)
+			for (i = 0;i < group.GridItems.Count;i++)
 			{
-				if (selectobj.GridItems[i].Value == null || ((string)((string)selectobj.GridItems[i].Value)).Length < 1)
+				if (group.GridItems[i].Value == null || ((string)group.GridItems[i].Value).Length < 1)
 				{
-					pGrid.SelectedGridItem = selectobj.GridItems[i];
+					pGrid.SelectedGridItem = group.GridItems[i];
 					return;
 				}
 			}
