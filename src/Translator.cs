@@ -1,15 +1,13 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 
-[DefaultMember("Item")]
 public sealed class Translator
 {
-	private XmlSettingsTable config;
-	private string codeNow = string.Empty;
-	protected EntryList entries = new EntryList();
-	private List<IRefreshable> list = new List<IRefreshable>();
+	private XmlSettingsTable currentTable;
+	private string currentLanguage = string.Empty;
+	private EntryList entries = new EntryList();
+	private List<IRefreshable> listeners = new List<IRefreshable>();
 	
 	public Translator() { }
 	
@@ -27,7 +25,7 @@ public sealed class Translator
 	
 	public string GetCurrentLanguage()
 	{
-		return codeNow;
+		return currentLanguage;
 	}
 	
 	/// <summary>
@@ -36,8 +34,8 @@ public sealed class Translator
 	/// </summary>
 	public void SetLanguage(string code)
 	{
-		codeNow = string.Empty;
-		config = null;
+		currentLanguage = string.Empty;
+		currentTable = null;
 		if (code == null || code.Length < 1)
 		{
 			NotifyListeners();
@@ -47,8 +45,8 @@ public sealed class Translator
 		{
 			if (string.Compare(code, entries[i].sectionName, true) == 0)
 			{
-				codeNow = code;
-				config = entries[i];
+				currentLanguage = code;
+				currentTable = entries[i];
 				NotifyListeners();
 				return;
 			}
@@ -58,7 +56,7 @@ public sealed class Translator
 	
 	public List<IRefreshable> GetListeners()
 	{
-		return list;
+		return listeners;
 	}
 	
 	/// <summary>
@@ -66,47 +64,47 @@ public sealed class Translator
 	/// </summary>
 	public string Translate(string name, string value)
 	{
-		if (config == null) {
+		if (currentTable == null) {
 			return value;
 		}
-		return config.GetValue(name, value);
+		return currentTable.GetValue(name, value);
 	}
 	
 	public void Reset()
 	{
 		entries.Clear();
-		codeNow = string.Empty;
-		config = null;
+		currentLanguage = string.Empty;
+		currentTable = null;
 	}
 	
-	public void NotifyOwner(Control cont)
+	public void NotifyOwner(Control control)
 	{
-		if (cont == null) {
+		if (control == null) {
 			return;
 		}
-		Control ctrl = null;
-		Control ctrl2 = cont;
+		Control owner = null;
+		Control parent = control;
 		// Climbs up to the top-level parent, so the outermost IRefreshable ancestor is refreshed
 		// rather than the nearest one.
-		while (ctrl2 != null)
+		while (parent != null)
 		{
-			if (ctrl2 is IRefreshable) {
-				ctrl = ctrl2;
+			if (parent is IRefreshable) {
+				owner = parent;
 			}
-			ctrl2 = ctrl2.Parent;
+			parent = parent.Parent;
 		}
-		if (ctrl != null)
+		if (owner != null)
 		{
-			((IRefreshable)ctrl).Refresh();
+			((IRefreshable)owner).Refresh();
 		}
 	}
 	
 	public void NotifyListeners()
 	{
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < listeners.Count; i++)
 		{
-			if (list[i] != null) {
-				list[i].Refresh();
+			if (listeners[i] != null) {
+				listeners[i].Refresh();
 			}
 		}
 	}
@@ -114,16 +112,16 @@ public sealed class Translator
 	public static void Initialize(string code)
 	{
 		try {
-			string codeMapFile = Application.ExecutablePath + ResourceDecoder.DecodeString(1622383446);
+			string languageFile = Application.ExecutablePath + ResourceDecoder.DecodeString(1622383446);
 			// A map file next to the executable takes precedence; the folder search runs only when
 			// it is missing or yields no section.
-			if (File.Exists(codeMapFile) && Instance.entries.LoadEntryFile(codeMapFile))
+			if (File.Exists(languageFile) && Instance.entries.LoadEntryFile(languageFile))
 			{
 				Instance.SetLanguage(code);
 				return;
 			}
-			List<string> appMaps = Search(ResourceDecoder.DecodeString(1622383527));
-			Instance.entries.LoadEntryFiles(appMaps);
+			List<string> languageFiles = Search(ResourceDecoder.DecodeString(1622383527));
+			Instance.entries.LoadEntryFiles(languageFiles);
 			Instance.SetLanguage(code);
 		}
 		catch {}
@@ -135,21 +133,21 @@ public sealed class Translator
 	/// </summary>
 	private static List<string> Search(string pattern)
 	{
-		List<string> info = new List<string>();
+		List<string> files = new List<string>();
 		try
 		{
-			string curPath = Application.StartupPath;
-			info.AddRange(Directory.GetFiles(curPath, pattern));
-			if (Directory.Exists(curPath + ResourceDecoder.DecodeString(1622383496)))
+			string startupPath = Application.StartupPath;
+			files.AddRange(Directory.GetFiles(startupPath, pattern));
+			if (Directory.Exists(startupPath + ResourceDecoder.DecodeString(1622383496)))
 			{
-				info.AddRange(Directory.GetFiles(curPath + ResourceDecoder.DecodeString(1622383496), pattern));
+				files.AddRange(Directory.GetFiles(startupPath + ResourceDecoder.DecodeString(1622383496), pattern));
 			}
-			if (Directory.Exists(curPath + ResourceDecoder.DecodeString(1622383495)))
+			if (Directory.Exists(startupPath + ResourceDecoder.DecodeString(1622383495)))
 			{
-				info.AddRange(Directory.GetFiles(curPath + ResourceDecoder.DecodeString(1622383495), pattern));
+				files.AddRange(Directory.GetFiles(startupPath + ResourceDecoder.DecodeString(1622383495), pattern));
 			}
 		}
 		catch {}
-		return info;
+		return files;
 	}
 }
