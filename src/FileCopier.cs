@@ -53,7 +53,7 @@ public sealed class FileCopier
 
 	/// <summary>Wrapper for Win32 API access.
 	/// From http://www.pinvoke.net/default.aspx/kernel32.CopyFileEx </summary>
-	protected sealed class NativeMethods
+	private sealed class NativeMethods
 	{
 		public delegate uint CopyProgressRoutine(long totalFileSize, long totalBytesTransferred, long streamSize, long streamBytesTransferred, uint streamNumber, uint callbackReason, IntPtr sourceFile, IntPtr destinationFile, IntPtr data);
 			

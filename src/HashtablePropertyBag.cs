@@ -1,7 +1,5 @@
 using System.Collections;
-using System.Reflection;
 
-[DefaultMember("Item")]
 public sealed partial class HashtablePropertyBag : MELSALIO.Localization.Classes.PropertyGrid.PropertyBag
 {
 	private Hashtable values;

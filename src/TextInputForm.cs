@@ -72,7 +72,7 @@ public sealed class TextInputForm : Form, IRefreshable
 		btnCancel.Text = Translator.Instance.Translate(ResourceDecoder.DecodeString(1622383129), ResourceDecoder.DecodeString(1622381641));
 	}
 
-	protected void HandleKeyDown(object sender, KeyEventArgs e)
+	private void HandleKeyDown(object sender, KeyEventArgs e)
 	{
 		// Escape cancels only before any letter, digit, space or Enter was typed and with no
 		// modifier, so Escape after editing does not discard input.
