@@ -1175,7 +1175,7 @@ public sealed class MainForm : Form, IRefreshable {
 			textInputForm.SetCurrentName(oListViewItem.SubItems[0].Text);
 			// Language list entry iColumnIndex - 1 matches list column iColumnIndex. The same
 			// offset is used for Values below.
-			textInputForm.SetCurrentType(languageListBox.Items[iColumnIndex - 1].ToString());
+			textInputForm.SetCurrentLanguage(languageListBox.Items[iColumnIndex - 1].ToString());
 			textInputForm.SetEditedValue(oListViewItem.SubItems[iColumnIndex].Text);
 
 			if(textInputForm.ShowDialog() != DialogResult.OK) {

@@ -7,19 +7,19 @@ public sealed class TextInputForm : Form, IRefreshable
 {
 	private bool keyTyped = false;
 	private IContainer components = null;
-	private TextBox txtSourceFile;
+	private TextBox txtName;
 	private Button btnCancel;
 	private Button btnOK;
-	private TextBox txtFileName;
-	private TextBox txtExtension;
+	private TextBox txtValue;
+	private TextBox txtLanguage;
 	private string currentName = string.Empty;
-	private string currentType = string.Empty;
+	private string currentLanguage = string.Empty;
 	private string editedValue = string.Empty;
 
 	public TextInputForm()
 	{
 		InitializeComponent();
-		txtFileName.KeyDown += new KeyEventHandler(HandleKeyDown);
+		txtValue.KeyDown += new KeyEventHandler(HandleKeyDown);
 		Refresh();
 	}
 
@@ -33,14 +33,14 @@ public sealed class TextInputForm : Form, IRefreshable
 		currentName = v;
 	}
 
-	public string GetCurrentType()
+	public string GetCurrentLanguage()
 	{
-		return currentType;
+		return currentLanguage;
 	}
 
-	public void SetCurrentType(string v)
+	public void SetCurrentLanguage(string v)
 	{
-		currentType = v;
+		currentLanguage = v;
 	}
 
 	public string GetEditedValue()
@@ -55,13 +55,13 @@ public sealed class TextInputForm : Form, IRefreshable
 
 	protected override void OnLoad(EventArgs e)
 	{
-		txtSourceFile.Text = currentName;
-		txtExtension.Text = currentType;
-		txtFileName.Text = editedValue;
+		txtName.Text = currentName;
+		txtLanguage.Text = currentLanguage;
+		txtValue.Text = editedValue;
 		// The whole value is selected so typing replaces it.
-		txtFileName.SelectionStart = 0;
-		txtFileName.SelectionLength = txtFileName.Text.Length;
-		txtFileName.Select();
+		txtValue.SelectionStart = 0;
+		txtValue.SelectionLength = txtValue.Text.Length;
+		txtValue.Select();
 		base.OnLoad(e);
 	}
 
@@ -93,7 +93,7 @@ public sealed class TextInputForm : Form, IRefreshable
 	private void HandleOkClick(object sender, EventArgs e)
 	{
 		// Surrounding whitespace, including newlines from the multiline box, is trimmed.
-		editedValue = txtFileName.Text.Trim();
+		editedValue = txtValue.Text.Trim();
 		DialogResult = DialogResult.OK;
 		Close();
 	}
@@ -115,19 +115,19 @@ public sealed class TextInputForm : Form, IRefreshable
 
 	private void InitializeComponent()
 	{
-		txtFileName = new TextBox();
+		txtValue = new TextBox();
 		btnCancel = new Button();
 		btnOK = new Button();
-		txtSourceFile = new TextBox();
-		txtExtension = new TextBox();
+		txtName = new TextBox();
+		txtLanguage = new TextBox();
 		this.SuspendLayout();
-		txtFileName.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-		txtFileName.Location = new Point(9, 33);
-		txtFileName.Multiline = true;
-		txtFileName.Name = ResourceDecoder.DecodeString(1622383204);
-		txtFileName.Size = new Size(277, 108);
-		txtFileName.TabIndex = 0;
-		txtFileName.WordWrap = false;
+		txtValue.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+		txtValue.Location = new Point(9, 33);
+		txtValue.Multiline = true;
+		txtValue.Name = ResourceDecoder.DecodeString(1622383204);
+		txtValue.Size = new Size(277, 108);
+		txtValue.TabIndex = 0;
+		txtValue.WordWrap = false;
 		btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 		btnCancel.Location = new Point(211, 147);
 		btnCancel.Name = ResourceDecoder.DecodeString(1622382396);
@@ -144,28 +144,28 @@ public sealed class TextInputForm : Form, IRefreshable
 		btnOK.Text = ResourceDecoder.DecodeString(1622381585);
 		btnOK.UseVisualStyleBackColor = true;
 		btnOK.Click += new EventHandler(HandleOkClick);
-		txtSourceFile.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-		txtSourceFile.Location = new Point(9, 9);
-		txtSourceFile.Name = ResourceDecoder.DecodeString(1622383222);
-		txtSourceFile.ReadOnly = true;
-		txtSourceFile.Size = new Size(158, 20);
-		txtSourceFile.TabIndex = 3;
-		txtSourceFile.TabStop = false;
-		txtExtension.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-		txtExtension.Location = new Point(171, 9);
-		txtExtension.Name = ResourceDecoder.DecodeString(1622383196);
-		txtExtension.ReadOnly = true;
-		txtExtension.Size = new Size(115, 20);
-		txtExtension.TabIndex = 4;
-		txtExtension.TabStop = false;
+		txtName.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+		txtName.Location = new Point(9, 9);
+		txtName.Name = ResourceDecoder.DecodeString(1622383222);
+		txtName.ReadOnly = true;
+		txtName.Size = new Size(158, 20);
+		txtName.TabIndex = 3;
+		txtName.TabStop = false;
+		txtLanguage.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+		txtLanguage.Location = new Point(171, 9);
+		txtLanguage.Name = ResourceDecoder.DecodeString(1622383196);
+		txtLanguage.ReadOnly = true;
+		txtLanguage.Size = new Size(115, 20);
+		txtLanguage.TabIndex = 4;
+		txtLanguage.TabStop = false;
 		this.AutoScaleDimensions = new SizeF(6f, 13f);
 		this.AutoScaleMode = AutoScaleMode.Font;
 		this.ClientSize = new Size(294, 176);
-		this.Controls.Add(txtExtension);
-		this.Controls.Add(txtSourceFile);
+		this.Controls.Add(txtLanguage);
+		this.Controls.Add(txtName);
 		this.Controls.Add(btnOK);
 		this.Controls.Add(btnCancel);
-		this.Controls.Add(txtFileName);
+		this.Controls.Add(txtValue);
 		MaximizeBox = false;
 		MinimizeBox = false;
 		this.Name = ResourceDecoder.DecodeString(1622383266);
