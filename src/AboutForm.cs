@@ -12,7 +12,7 @@ public sealed partial class AboutForm : Form, IRefreshable
 	public AboutForm()
 	{
 		InitializeComponent();
-		imgIcon.Image = ImageResources.Image10();
+		imgIcon.Image = ImageResources.ProgramIcon();
 		lblVersionInfo.Text = GetVersionText();
 		lblCopyright.Text = ResourceDecoder.DecodeString(1622383657) + GetCopyrightHolder() + ResourceDecoder.DecodeString(1622383672);
 		lblCopyright.Text += GetCopyrightYears() + ResourceDecoder.DecodeString(1622383672);

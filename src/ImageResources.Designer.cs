@@ -53,7 +53,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image01()
+    internal static System.Drawing.Bitmap Folder()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622382956), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -62,7 +62,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image02()
+    internal static System.Drawing.Bitmap About()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622382975), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -71,7 +71,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image03()
+    internal static System.Drawing.Bitmap DataFiles()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622382924), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -80,7 +80,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image04()
+    internal static System.Drawing.Bitmap AddLanguage()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622382941), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -89,7 +89,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image05()
+    internal static System.Drawing.Bitmap RemoveLanguage()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622383009), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -98,7 +98,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image06()
+    internal static System.Drawing.Bitmap Open()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622382984), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -107,7 +107,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image07()
+    internal static System.Drawing.Bitmap Settings()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622382981), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -116,7 +116,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image08()
+    internal static System.Drawing.Bitmap Explore()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622382997), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -125,7 +125,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image09()
+    internal static System.Drawing.Bitmap Save()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622383096), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -134,7 +134,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image10()
+    internal static System.Drawing.Bitmap ProgramIcon()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622383093), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -143,7 +143,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image11()
+    internal static System.Drawing.Bitmap FindNext()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622383068), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -152,7 +152,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image12()
+    internal static System.Drawing.Bitmap Find()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622382635), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -161,7 +161,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image13()
+    internal static System.Drawing.Bitmap Item()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622382648), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -170,7 +170,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image14()
+    internal static System.Drawing.Bitmap AddItem()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622382646), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
@@ -179,7 +179,7 @@ internal sealed class ImageResources
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap Image15()
+    internal static System.Drawing.Bitmap RemoveItem()
     {
         object obj = ResourceManager().GetObject(ResourceDecoder.DecodeString(1622382599), resourceCulture);
         return ((System.Drawing.Bitmap)(obj));

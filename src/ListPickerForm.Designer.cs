@@ -75,7 +75,7 @@ public sealed partial class ListPickerForm
 		btnOK.Click += new EventHandler(ConfirmSelection);
 		imgIcons.ColorDepth = ColorDepth.Depth32Bit;
 		imgIcons.ImageSize = new Size(16, 16);
-		imgIcons.Images.Add(ImageResources.Image01());
+		imgIcons.Images.Add(ImageResources.Folder());
 		columnHeader1.Width = 350;
 		lstIcons.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 		lstIcons.Columns.AddRange(new ColumnHeader[] { columnHeader1 });

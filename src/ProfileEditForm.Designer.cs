@@ -131,8 +131,8 @@ public sealed partial class ProfileEditForm
 		lblGridMode.Text = "Type:";
 		imgIcon.ColorDepth = ColorDepth.Depth32Bit;
 		imgIcon.ImageSize = new Size(16, 16);
-		imgIcon.Images.Add(ImageResources.Image13());
-		imgIcon.Images.Add(ImageResources.Image01());
+		imgIcon.Images.Add(ImageResources.Item());
+		imgIcon.Images.Add(ImageResources.Folder());
 		lstGridMode.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 		lstGridMode.DropDownStyle = ComboBoxStyle.DropDownList;
 		lstGridMode.Items.AddRange(new object[] { new IconComboItem("Item with a value for each language", 0), new IconComboItem("Group without values", 1) });

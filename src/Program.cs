@@ -201,7 +201,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// openMenuItem
 		// 
-		this.openMenuItem.Image = ImageResources.Image06();
+		this.openMenuItem.Image = ImageResources.Open();
 		this.openMenuItem.Name = "openMenuItem";
 		this.openMenuItem.Size = new System.Drawing.Size( 137, 22 );
 		this.openMenuItem.Text = "&Open...";
@@ -215,7 +215,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// saveMenuItem
 		// 
-		this.saveMenuItem.Image = ImageResources.Image09();
+		this.saveMenuItem.Image = ImageResources.Save();
 		this.saveMenuItem.Name = "saveMenuItem";
 		this.saveMenuItem.Size = new System.Drawing.Size( 137, 22 );
 		this.saveMenuItem.Text = "&Refresh";
@@ -242,7 +242,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// addLanguageMenuItem
 		// 
-		this.addLanguageMenuItem.Image = ImageResources.Image04();
+		this.addLanguageMenuItem.Image = ImageResources.AddLanguage();
 		this.addLanguageMenuItem.Name = "addLanguageMenuItem";
 		this.addLanguageMenuItem.Size = new System.Drawing.Size( 175, 22 );
 		this.addLanguageMenuItem.Text = "&Add...";
@@ -250,7 +250,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// removeLanguageMenuItem
 		// 
-		this.removeLanguageMenuItem.Image = ImageResources.Image05();
+		this.removeLanguageMenuItem.Image = ImageResources.RemoveLanguage();
 		this.removeLanguageMenuItem.Name = "removeLanguageMenuItem";
 		this.removeLanguageMenuItem.Size = new System.Drawing.Size( 175, 22 );
 		this.removeLanguageMenuItem.Text = "&Remove";
@@ -263,7 +263,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// addItemMenuItem
 		// 
-		this.addItemMenuItem.Image = ImageResources.Image14();
+		this.addItemMenuItem.Image = ImageResources.AddItem();
 		this.addItemMenuItem.Name = "addItemMenuItem";
 		this.addItemMenuItem.Size = new System.Drawing.Size( 175, 22 );
 		this.addItemMenuItem.Text = "Add &Sub-Item";
@@ -271,7 +271,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// removeItemMenuItem
 		// 
-		this.removeItemMenuItem.Image = ImageResources.Image15();
+		this.removeItemMenuItem.Image = ImageResources.RemoveItem();
 		this.removeItemMenuItem.Name = "removeItemMenuItem";
 		this.removeItemMenuItem.Size = new System.Drawing.Size( 175, 22 );
 		this.removeItemMenuItem.Text = "&Remove Sub-Item";
@@ -286,7 +286,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// findMenuItem
 		// 
-		this.findMenuItem.Image = ImageResources.Image12();
+		this.findMenuItem.Image = ImageResources.Find();
 		this.findMenuItem.Name = "findMenuItem";
 		this.findMenuItem.Size = new System.Drawing.Size( 200, 22 );
 		this.findMenuItem.Text = "&Find...";
@@ -299,7 +299,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// languageFileMenuItem
 		// 
-		this.languageFileMenuItem.Image = ImageResources.Image08();
+		this.languageFileMenuItem.Image = ImageResources.Explore();
 		this.languageFileMenuItem.Name = "languageFileMenuItem";
 		this.languageFileMenuItem.Size = new System.Drawing.Size( 200, 22 );
 		this.languageFileMenuItem.Text = "Explore &Item(s)";
@@ -307,7 +307,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// openFolderMenuItem
 		// 
-		this.openFolderMenuItem.Image = ImageResources.Image01();
+		this.openFolderMenuItem.Image = ImageResources.Folder();
 		this.openFolderMenuItem.Name = "openFolderMenuItem";
 		this.openFolderMenuItem.Size = new System.Drawing.Size( 200, 22 );
 		this.openFolderMenuItem.Text = "Open &Folder";
@@ -320,7 +320,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// settingsMenuItem
 		// 
-		this.settingsMenuItem.Image = ImageResources.Image07();
+		this.settingsMenuItem.Image = ImageResources.Settings();
 		this.settingsMenuItem.Name = "settingsMenuItem";
 		this.settingsMenuItem.Size = new System.Drawing.Size( 200, 22 );
 		this.settingsMenuItem.Text = "E&xport to Clipboard...";
@@ -335,7 +335,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// aboutMenuItem
 		// 
-		this.aboutMenuItem.Image = ImageResources.Image02();
+		this.aboutMenuItem.Image = ImageResources.About();
 		this.aboutMenuItem.Name = "aboutMenuItem";
 		this.aboutMenuItem.Size = new System.Drawing.Size( 115, 22 );
 		this.aboutMenuItem.Text = "&About...";
@@ -390,7 +390,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// openSplitButton
 		// 
-		this.openSplitButton.Image = ImageResources.Image06();
+		this.openSplitButton.Image = ImageResources.Open();
 		this.openSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 		this.openSplitButton.Name = "openSplitButton";
 		this.openSplitButton.Size = new System.Drawing.Size( 32, 22 );
@@ -400,7 +400,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// saveButton
 		// 
-		this.saveButton.Image = ImageResources.Image09();
+		this.saveButton.Image = ImageResources.Save();
 		this.saveButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 		this.saveButton.Name = "saveButton";
 		this.saveButton.Size = new System.Drawing.Size( 23, 22 );
@@ -415,7 +415,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// languageSplitButton
 		// 
 		this.languageSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.languageAddMenuItem, this.languageRemoveMenuItem } );
-		this.languageSplitButton.Image = ImageResources.Image03();
+		this.languageSplitButton.Image = ImageResources.DataFiles();
 		this.languageSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 		this.languageSplitButton.Name = "languageSplitButton";
 		this.languageSplitButton.Size = new System.Drawing.Size( 91, 22 );
@@ -425,7 +425,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// languageAddMenuItem
 		// 
-		this.languageAddMenuItem.Image = ImageResources.Image04();
+		this.languageAddMenuItem.Image = ImageResources.AddLanguage();
 		this.languageAddMenuItem.Name = "languageAddMenuItem";
 		this.languageAddMenuItem.Size = new System.Drawing.Size( 175, 22 );
 		this.languageAddMenuItem.Text = "&Add...";
@@ -433,7 +433,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// languageRemoveMenuItem
 		// 
-		this.languageRemoveMenuItem.Image = ImageResources.Image05();
+		this.languageRemoveMenuItem.Image = ImageResources.RemoveLanguage();
 		this.languageRemoveMenuItem.Name = "languageRemoveMenuItem";
 		this.languageRemoveMenuItem.Size = new System.Drawing.Size( 175, 22 );
 		this.languageRemoveMenuItem.Text = "&Remove";
@@ -442,7 +442,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// itemSplitButton
 		// 
 		this.itemSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.itemAddMenuItem, this.itemRemoveMenuItem } );
-		this.itemSplitButton.Image = ImageResources.Image13();
+		this.itemSplitButton.Image = ImageResources.Item();
 		this.itemSplitButton.Name = "itemSplitButton";
 		this.itemSplitButton.Size = new System.Drawing.Size( 70, 22 );
 		this.itemSplitButton.Text = "Item";
@@ -451,7 +451,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// itemAddMenuItem
 		// 
-		this.itemAddMenuItem.Image = ImageResources.Image14();
+		this.itemAddMenuItem.Image = ImageResources.AddItem();
 		this.itemAddMenuItem.Name = "itemAddMenuItem";
 		this.itemAddMenuItem.Size = new System.Drawing.Size( 154, 22 );
 		this.itemAddMenuItem.Text = "Add &Sub-Item";
@@ -459,7 +459,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// itemRemoveMenuItem
 		// 
-		this.itemRemoveMenuItem.Image = ImageResources.Image15();
+		this.itemRemoveMenuItem.Image = ImageResources.RemoveItem();
 		this.itemRemoveMenuItem.Name = "itemRemoveMenuItem";
 		this.itemRemoveMenuItem.Size = new System.Drawing.Size( 154, 22 );
 		this.itemRemoveMenuItem.Text = "&Remove Sub-Item";
@@ -473,7 +473,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// findButton
 		// 
 		this.findButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-		this.findButton.Image = ImageResources.Image12();
+		this.findButton.Image = ImageResources.Find();
 		this.findButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 		this.findButton.Name = "findButton";
 		this.findButton.Size = new System.Drawing.Size( 85, 22 );
@@ -496,7 +496,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// findNextButton
 		// 
-		this.findNextButton.Image = ImageResources.Image11();
+		this.findNextButton.Image = ImageResources.FindNext();
 		this.findNextButton.ImageTransparentColor = System.Drawing.Color.Magenta;
 		this.findNextButton.Name = "findNextButton";
 		this.findNextButton.Size = new System.Drawing.Size( 23, 22 );
@@ -511,7 +511,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// contextAddItemMenuItem
 		// 
-		this.contextAddItemMenuItem.Image = ImageResources.Image14();
+		this.contextAddItemMenuItem.Image = ImageResources.AddItem();
 		this.contextAddItemMenuItem.Name = "contextAddItemMenuItem";
 		this.contextAddItemMenuItem.Size = new System.Drawing.Size( 154, 22 );
 		this.contextAddItemMenuItem.Text = "Add &Sub-Item";
@@ -519,7 +519,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// contextRemoveItemMenuItem
 		// 
-		this.contextRemoveItemMenuItem.Image = ImageResources.Image15();
+		this.contextRemoveItemMenuItem.Image = ImageResources.RemoveItem();
 		this.contextRemoveItemMenuItem.Name = "contextRemoveItemMenuItem";
 		this.contextRemoveItemMenuItem.Size = new System.Drawing.Size( 154, 22 );
 		this.contextRemoveItemMenuItem.Text = "&Remove Sub-Item";
@@ -533,7 +533,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// contextAddLanguageMenuItem
 		// 
-		this.contextAddLanguageMenuItem.Image = ImageResources.Image04();
+		this.contextAddLanguageMenuItem.Image = ImageResources.AddLanguage();
 		this.contextAddLanguageMenuItem.Name = "contextAddLanguageMenuItem";
 		this.contextAddLanguageMenuItem.Size = new System.Drawing.Size( 200, 22 );
 		this.contextAddLanguageMenuItem.Text = "&Add...";
@@ -541,7 +541,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// contextRemoveLanguageMenuItem
 		// 
-		this.contextRemoveLanguageMenuItem.Image = ImageResources.Image05();
+		this.contextRemoveLanguageMenuItem.Image = ImageResources.RemoveLanguage();
 		this.contextRemoveLanguageMenuItem.Name = "contextRemoveLanguageMenuItem";
 		this.contextRemoveLanguageMenuItem.Size = new System.Drawing.Size( 200, 22 );
 		this.contextRemoveLanguageMenuItem.Text = "&Remove";
@@ -554,7 +554,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// contextLanguageFileMenuItem
 		// 
-		this.contextLanguageFileMenuItem.Image = ImageResources.Image08();
+		this.contextLanguageFileMenuItem.Image = ImageResources.Explore();
 		this.contextLanguageFileMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
 		this.contextLanguageFileMenuItem.Name = "contextLanguageFileMenuItem";
 		this.contextLanguageFileMenuItem.Size = new System.Drawing.Size( 200, 22 );
@@ -563,7 +563,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// contextOpenFolderMenuItem
 		// 
-		this.contextOpenFolderMenuItem.Image = ImageResources.Image01();
+		this.contextOpenFolderMenuItem.Image = ImageResources.Folder();
 		this.contextOpenFolderMenuItem.Name = "contextOpenFolderMenuItem";
 		this.contextOpenFolderMenuItem.Size = new System.Drawing.Size( 200, 22 );
 		this.contextOpenFolderMenuItem.Text = "Open &Folder";
