@@ -370,7 +370,7 @@ public sealed class MainForm : Form, IRefreshable {
 		// 
 		// imageList
 		// 
-		this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("hq.ImageStream")));
+		this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
 		this.imageList.TransparentColor = System.Drawing.Color.Transparent;
 		this.imageList.Images.SetKeyName( 0, "" );
 		this.imageList.Images.SetKeyName( 1, "ArrowUp.png" );
