@@ -8,11 +8,11 @@ public sealed class ValueChangedEventArgs : EventArgs
 	private MemberDescriptor item;
 	private object value;
 
-	public ValueChangedEventArgs(MemberDescriptor control, object args)
+	public ValueChangedEventArgs(MemberDescriptor item, object value)
 		: base()
 	{
-		item = control;
-		value = args;
+		this.item = item;
+		this.value = value;
 	}
 
 	public MemberDescriptor GetItem()
