@@ -1452,6 +1452,7 @@ public sealed class MainForm : Form, IRefreshable {
 	void FillTree() {
 		categoryTreeView.BeginUpdate();
 
+		categoryTreeView.SelectedNode = null;
 		categoryTreeView.Nodes.Clear();
 
 		AddTreeNodes(pageBook.GetCategories(), categoryTreeView.Nodes);

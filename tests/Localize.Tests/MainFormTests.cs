@@ -46,15 +46,23 @@ public class MainFormTests
 	public void OpensAFolderChosenInTheFolderDialog()
 	{
 		string folder = Ui.SampleFolder();
+		string one = Ui.NewFolder();
+		Ui.WriteLanguage(one, "es.tlk", "Espanol", "hola", "Hola", "menu-salir", "Salir");
 		AppSettings.GetInstance().GetRecentFiles().Clear();
 		MainForm form = new MainForm();
 		form.Show();
+		((FolderBrowserDialog)Ui.Field(form, "folderBrowserDialog")).SelectedPath = one;
+		Ui.OnNextDialog(dialog => dialog.AcceptButton.PerformClick());
+		Ui.Item(form, "openMenuItem").PerformClick();
+
+		// A folder with more languages than the open one, while a node of the old tree is selected.
 		((FolderBrowserDialog)Ui.Field(form, "folderBrowserDialog")).SelectedPath = folder;
 		Ui.OnNextDialog(dialog => dialog.AcceptButton.PerformClick());
 
 		Ui.Item(form, "openMenuItem").PerformClick();
 
 		Assert.Equal("Localize - " + Path.GetFileName(folder), form.Text);
+		Assert.Equal(new[] { "English", "Deutsch" }, Ui.Find<CheckedListBox>(form, "languageListBox").Items.Cast<string>());
 		TreeView tree = Ui.Find<TreeView>(form, "categoryTreeView");
 		Assert.Equal(new[] { "greeting", "ui" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
 		Assert.Equal(folder, AppSettings.GetInstance().GetRecentFiles()[0]);
